@@ -132,6 +132,26 @@ namespace Privilege
             API.ExecuteTask(API.GetAppInstallPath(task.AppId), task.exefile, task.id, task.taskid, this.Handle);
         }
 
+        /// <summary>
+        /// 管家回调：任务完成。Mono的X11驱动也以0x0401发送自己的鼠标进入消息（WM_MOUSE_ENTER），
+        /// 其wParam是之前消息遗留的值，所以只接受界面上已有任务的id。
+        /// </summary>
+        private void TaskDone(string id)
+        {
+            if (!this.pnlTask.Controls.Cast<UCTask>().Any(t => t.id == id))
+                return;
+            ChangeTaskStatu result = API.ChangeTaskState(int.Parse(id));
+            if (result != null)
+            {
+                foreach (UCTask task in this.pnlTask.Controls)
+                {
+                    if (task.id == result.task_id)
+                        task.status = result.status;
+                }
+                ReloadUser();
+            }
+        }
+
         private void btnMin_Click(object sender, EventArgs e)
         {
             Program.Hide();
@@ -140,18 +160,7 @@ namespace Privilege
         protected override void WndProc(ref Message m)
         {
             if (m.Msg == WM_TASKDONE)
-            {
-                ChangeTaskStatu result = API.ChangeTaskState(m.WParam.ToInt32());
-                if (result != null)
-                {
-                    foreach (UCTask task in this.pnlTask.Controls)
-                    {
-                        if (task.id == result.task_id)
-                            task.status = result.status;
-                    }
-                    ReloadUser();
-                }
-            }
+                TaskDone(m.WParam.ToString());
             base.WndProc(ref m);
         }
     }
