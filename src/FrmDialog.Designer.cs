@@ -66,7 +66,7 @@ namespace Privilege
             this.MinimizeBox = false;
             this.Name = "FrmDialog";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-            this.Text = "特权";
+            this.Text = "提示";
             this.ResumeLayout(false);
         }
 

@@ -1,0 +1,169 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Microsoft.Win32;
+using Privilege;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Privilege.Tests
+{
+    /// <summary>
+    /// stubs/portal.py on a free port, with a fresh state; this process reaches it as its proxy.
+    /// </summary>
+    public sealed class Portal : IDisposable
+    {
+        public readonly int Port;
+        private readonly Process process;
+
+        public Portal()
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            Port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            string root = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(root, "stubs", "portal.py")))
+                root = Path.GetDirectoryName(root.TrimEnd('/'));
+            process = Process.Start(new ProcessStartInfo("python3", "\"" + Path.Combine(root, "stubs", "portal.py") + "\" " + Port)
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+            });
+            process.StandardOutput.ReadLine(); // printed once it listens
+            WebRequest.DefaultWebProxy = new WebProxy(Proxy);
+        }
+
+        public string Proxy { get { return "http://127.0.0.1:" + Port; } }
+
+        public void Dispose()
+        {
+            process.Kill();
+            process.WaitForExit();
+        }
+    }
+
+    /// <summary>Answers every FrmDialog that opens on this thread with OK, keeping their texts.</summary>
+    public sealed class Dialogs : IDisposable
+    {
+        public readonly List<string> Said = new List<string>();
+        private readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer() { Interval = 100 };
+
+        public Dialogs()
+        {
+            timer.Tick += delegate
+            {
+                foreach (FrmDialog dialog in Application.OpenForms.OfType<FrmDialog>().Where(f => f.Visible).ToList())
+                {
+                    Said.Add(Helpers.Get<Label>(dialog, "lblMessage").Text);
+                    dialog.DialogResult = DialogResult.OK;
+                }
+            };
+            timer.Start();
+        }
+
+        public void Dispose()
+        {
+            timer.Dispose();
+        }
+    }
+
+    static class Helpers
+    {
+        public const string PrivilegeKey = @"HKEY_CURRENT_USER\SOFTWARE\Evritra\PCManager\EvritraPrivilege";
+        public const string UpdateKey = @"HKEY_LOCAL_MACHINE\SOFTWARE\Evritra\pcmanager\home\Privilege";
+
+        public static string Dir { get { return AppDomain.CurrentDomain.BaseDirectory; } }
+
+        public static T Get<T>(object owner, string field)
+        {
+            return (T)owner.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+
+        /// <summary>Runs the message loop until the condition holds or the time is up.</summary>
+        public static bool Pump(Func<bool> until, int seconds = 20)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (!until() && watch.Elapsed.TotalSeconds < seconds)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            return until();
+        }
+
+        /// <summary>
+        /// Writes a value and saves it at once: Mono's registry otherwise keeps it in this process
+        /// for a while, out of a child's sight.
+        /// </summary>
+        public static void Write(string key, string name, object value)
+        {
+            Registry.SetValue(key, name, value);
+            using (RegistryKey k = (key.StartsWith("HKEY_LOCAL_MACHINE") ? Registry.LocalMachine : Registry.CurrentUser)
+                .OpenSubKey(key.Substring(key.IndexOf('\\') + 1), true))
+                k.Flush();
+        }
+
+        /// <summary>
+        /// Reads a value as stored now: Mono's registry caches keys in each application domain, so
+        /// what a child wrote is read in a new one.
+        /// </summary>
+        public static object Read(string key, string name)
+        {
+            AppDomain domain = AppDomain.CreateDomain("registry", null, new AppDomainSetup() { ApplicationBase = Dir });
+            try
+            {
+                domain.SetData("key", key);
+                domain.SetData("name", name);
+                domain.DoCallBack(ReadHere);
+                return domain.GetData("value");
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
+        }
+
+        private static void ReadHere()
+        {
+            AppDomain d = AppDomain.CurrentDomain;
+            d.SetData("value", Registry.GetValue((string)d.GetData("key"), (string)d.GetData("name"), null));
+        }
+
+        /// <summary>Starts the built program the way a user does, from its own folder.</summary>
+        public static Process Start(string arguments, string proxy)
+        {
+            ProcessStartInfo info = new ProcessStartInfo("mono", "EvritraPrivilege.exe " + arguments)
+            {
+                UseShellExecute = false,
+                WorkingDirectory = Dir,
+            };
+            info.EnvironmentVariables["http_proxy"] = proxy;
+            return Process.Start(info);
+        }
+
+        /// <summary>Waits for an X window of this exact name; false when none comes.</summary>
+        public static bool WaitForWindow(string name)
+        {
+            return Pump(() => X("xwininfo", "-root -tree").Contains("\"" + name + "\":"));
+        }
+
+        public static string X(string tool, string arguments)
+        {
+            using (Process p = Process.Start(new ProcessStartInfo(tool, arguments) { UseShellExecute = false, RedirectStandardOutput = true }))
+            {
+                string output = p.StandardOutput.ReadToEnd();
+                p.WaitForExit();
+                return output;
+            }
+        }
+    }
+}
