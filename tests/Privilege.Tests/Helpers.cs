@@ -150,10 +150,23 @@ namespace Privilege.Tests
             return Process.Start(info);
         }
 
-        /// <summary>Waits for an X window of this exact name; false when none comes.</summary>
-        public static bool WaitForWindow(string name)
+        /// <summary>Waits for a shown X window of this exact name and gives its id; null when none comes.</summary>
+        public static string WaitForWindow(string name)
         {
-            return Pump(() => X("xwininfo", "-root -tree").Contains("\"" + name + "\":"));
+            string id = null;
+            Pump(() =>
+            {
+                string line = X("xwininfo", "-root -tree").Split('\n').FirstOrDefault(l => l.Contains(" \"" + name + "\":"));
+                id = line == null ? null : line.Trim().Split(' ')[0];
+                return id != null && X("xwininfo", "-id " + id).Contains("IsViewable");
+            });
+            return id;
+        }
+
+        /// <summary>Gives the window the keyboard focus and presses the key there.</summary>
+        public static void Press(string window, string key)
+        {
+            X("xdotool", "windowfocus --sync " + window + " key " + key);
         }
 
         public static string X(string tool, string arguments)

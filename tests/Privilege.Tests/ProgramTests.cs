@@ -18,8 +18,7 @@ namespace Privilege.Tests
                 Write(PrivilegeKey, "St", "ST-alice");
                 using (Process cancelled = Start("", portal.Proxy))
                 {
-                    Assert.True(WaitForWindow("特权 - 签名校验"));
-                    X("xdotool", "key Escape");
+                    Press(WaitForWindow("特权 - 签名校验"), "Escape");
                     Assert.True(cancelled.WaitForExit(20000));
                     Assert.Equal(0, cancelled.ExitCode);
                 }
@@ -27,9 +26,8 @@ namespace Privilege.Tests
 
                 using (Process accepted = Start("", portal.Proxy))
                 {
-                    Assert.True(WaitForWindow("特权 - 签名校验"));
-                    X("xdotool", "key Return");
-                    Assert.True(WaitForWindow("特权"));
+                    Press(WaitForWindow("特权 - 签名校验"), "Return");
+                    Assert.NotNull(WaitForWindow("特权"));
                     Assert.False(accepted.HasExited);
                     accepted.Kill();
                 }
