@@ -62,9 +62,16 @@ namespace Privilege
                     catch (Exception ex)
                     {
                         GeneralCode.LogHelper.Info(ex.ToString());
-                        // A same-named process whose main module cannot be read is terminated; if
-                        // Kill throws, the exception reaches the outer handler in Main.
-                        p.Kill();
+                        // A same-named process whose main module cannot be read is terminated
+                        // where this user may; where not (another user's copy), this one starts.
+                        try
+                        {
+                            p.Kill();
+                        }
+                        catch (Exception killEx)
+                        {
+                            GeneralCode.LogHelper.Log(killEx);
+                        }
                     }
 
                 }
