@@ -25,7 +25,7 @@ namespace Privilege.GeneralCode
                 string _s = "http://portal.example/api/v1/";
                 try
                 {
-                    _s = ConfigurationManager.AppSettings["server"];
+                    _s = ConfigurationManager.AppSettings["server"] ?? _s;
                 }
                 catch
                 {
@@ -44,7 +44,7 @@ namespace Privilege.GeneralCode
                 string _s = "http://portal.example/site/v1/";
                 try
                 {
-                    _s = ConfigurationManager.AppSettings["site"];
+                    _s = ConfigurationManager.AppSettings["site"] ?? _s;
                 }
                 catch
                 {
@@ -63,7 +63,7 @@ namespace Privilege.GeneralCode
                 string _s = "http://passport.example/interserver/authen/1.2/getaccountid";
                 try
                 {
-                    _s = ConfigurationManager.AppSettings["evritra_id_server"];
+                    _s = ConfigurationManager.AppSettings["evritra_id_server"] ?? _s;
                 }
                 catch
                 {
@@ -118,10 +118,10 @@ namespace Privilege.GeneralCode
                     SignData data = _getSignResult.data;
                     return data;
                 }
-                LogHelper.Info(_feedback["message"].ToString());
+                LogHelper.Info(_feedback != null ? _feedback["message"].ToString() : _json);
                 FrmDialog frm = new FrmDialog("签到信息读取，请稍后重试。", MessageBoxButtons.OK);
                 frm.ShowDialog();
-                FrmMain.Instance.AvatarPush("err", "E0001", "未能获取到签到信息", _feedback["message"].ToString());
+                FrmMain.Instance.AvatarPush("err", "E0001", "未能获取到签到信息", _feedback != null ? _feedback["message"].ToString() : "");
             }
             return null;
         }
@@ -139,12 +139,12 @@ namespace Privilege.GeneralCode
                 string _json = _result.ResponseContent;
                 LogHelper.Info("签到接口，服务器返回JSON：" + _result.ResponseContent);
                 Dictionary<string, object> _feedback = JSON.ConvertFromJson<Dictionary<string, object>>(_json);
-                if (!_feedback.Keys.Contains<string>("error") && Convert.ToInt32(_feedback["errorNum"]) == 0)
+                if (_feedback != null && !_feedback.Keys.Contains<string>("error") && Convert.ToInt32(_feedback["errorNum"]) == 0)
                 {
                     return true;
                 }
                 LogHelper.Info(_json);
-                FrmMain.Instance.AvatarPush("err", "E0005", "签到失败", _feedback["message"] != null ? _feedback["message"].ToString() : "");
+                FrmMain.Instance.AvatarPush("err", "E0005", "签到失败", _feedback != null && _feedback["message"] != null ? _feedback["message"].ToString() : "");
                 FrmDialog frm = new FrmDialog("签到失败,请稍后重试。", MessageBoxButtons.OK);
                 frm.ShowDialog();
             }
@@ -166,6 +166,7 @@ namespace Privilege.GeneralCode
                 string _json = _result.ResponseContent;
                 LogHelper.Info("获取用户信息接口，服务器返回JSON：" + _result.ResponseContent);
                 Dictionary<string, object> _feedback = JSON.ConvertFromJson<Dictionary<string, object>>(_json);
+                if (_feedback == null) return null;
                 if (Convert.ToInt32(_feedback["code"]) == 100000)
                 {
                     GetUserInfoResultState _getUserInfoResult = JSON.ConvertFromJson<GetUserInfoResultState>(_json);
@@ -355,6 +356,7 @@ namespace Privilege.GeneralCode
                 if (regKey != null)
                 {
                     outputpath = regKey.GetValue("EvritraInstallPath").ToString();
+                    regKey.Close();
                 }
                 else
                 {
@@ -393,6 +395,7 @@ namespace Privilege.GeneralCode
                 p.StartInfo.FileName = exepath;
                 p.StartInfo.Arguments = _args;
                 p.Start();
+                p.Close();
             }
             catch (Exception ex)
             {
@@ -443,14 +446,14 @@ namespace Privilege.GeneralCode
                 string _json = _result.ResponseContent;
                 LogHelper.Info("更改任务状态接口，服务器返回JSON：" + _result.ResponseContent);
                 Dictionary<string, object> _feedback = JSON.ConvertFromJson<Dictionary<string, object>>(_json);
-                if (!_feedback.Keys.Contains<string>("error") && Convert.ToInt32(_feedback["errorNum"]) == 0)
+                if (_feedback != null && !_feedback.Keys.Contains<string>("error") && Convert.ToInt32(_feedback["errorNum"]) == 0)
                 {
                     ChangeTaskStatuResult _ChangeTaskStatuResult = JSON.ConvertFromJson<ChangeTaskStatuResult>(_json);
                     ChangeTaskStatu data = _ChangeTaskStatuResult.data;
                     return data;
                 }
                 LogHelper.Info(_json);
-                FrmMain.Instance.AvatarPush("err", "E0005", "更新任务状态失败", _feedback["message"] != null ? _feedback["message"].ToString():"" );
+                FrmMain.Instance.AvatarPush("err", "E0005", "更新任务状态失败", _feedback != null && _feedback["message"] != null ? _feedback["message"].ToString():"" );
                 FrmDialog frm = new FrmDialog("任务已完成，奖励稍后奉上哦。", MessageBoxButtons.OK);
                 frm.ShowDialog();
             }
@@ -528,8 +531,7 @@ namespace Privilege.GeneralCode
                     new GoldHelp(){ TaskName="首次收藏", TaskReward="50金币", TaskType="单次", TaskRequirement="完成主题收藏操作即可完成"},
                     new GoldHelp(){ TaskName="首次评分", TaskReward="50金币", TaskType="单次", TaskRequirement="第一次评分即可获得奖励"},
                     new GoldHelp(){ TaskName="首次签到", TaskReward="50金币", TaskType="单次", TaskRequirement="第一次签到即可领取奖励"},
-                    new GoldHelp(){ TaskName="好友任务", TaskReward="50金币", TaskType="单次", TaskRequirement="拥有 3 个好友获得相应的奖励"},
-                    new GoldHelp(){ TaskName="首次签到", TaskReward="50金币", TaskType="单次", TaskRequirement="第一次签到即可领取奖励"}
+                    new GoldHelp(){ TaskName="好友任务", TaskReward="50金币", TaskType="单次", TaskRequirement="拥有 3 个好友获得相应的奖励"}
             });
             return lstrtn;
         }

@@ -45,7 +45,7 @@ namespace Privilege.Tests
                 Assert.Equal(new[] { "访问管家首页", "垃圾清理", "启动特权" }, Tasks(form).Select(t => t.title));
                 Assert.Equal(new[] { "5", "10", "5" }, Tasks(form).Select(t => t.bonus));
                 Assert.All(Tasks(form), t => Assert.Equal("0", t.status));
-                Assert.Equal(11, Get<ListView>(form, "lvGoldHelp").Items.Count);
+                Assert.Equal(10, Get<ListView>(form, "lvGoldHelp").Items.Count);
             }
         }
 

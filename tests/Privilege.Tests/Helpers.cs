@@ -6,6 +6,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Win32;
@@ -48,6 +49,48 @@ namespace Privilege.Tests
         {
             process.Kill();
             process.WaitForExit();
+        }
+    }
+
+    /// <summary>A proxy that answers every request with 200 and a page that isn't JSON, as a network's sign-in page does.</summary>
+    public sealed class SignInPage : IDisposable
+    {
+        private readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+
+        public SignInPage()
+        {
+            listener.Start();
+            new Thread(Answer) { IsBackground = true }.Start();
+            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port);
+        }
+
+        private void Answer()
+        {
+            byte[] page = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Type: text/html\r\nContent-Length: 13\r\nConnection: close\r\n\r\n<html></html>");
+            try
+            {
+                while (true)
+                    using (TcpClient client = listener.AcceptTcpClient())
+                    {
+                        StreamReader reader = new StreamReader(client.GetStream(), Encoding.ASCII);
+                        int length = 0;
+                        string line;
+                        while (!string.IsNullOrEmpty(line = reader.ReadLine()))
+                            if (line.StartsWith("Content-Length:", StringComparison.OrdinalIgnoreCase))
+                                length = int.Parse(line.Substring(15));
+                        reader.Read(new char[length], 0, length);
+                        client.GetStream().Write(page, 0, page.Length);
+                    }
+            }
+            catch (Exception)
+            {
+                // stopped
+            }
+        }
+
+        public void Dispose()
+        {
+            listener.Stop();
         }
     }
 

@@ -1,6 +1,8 @@
+using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
 using System.Net;
 using System.Windows.Forms;
 using Privilege.Controls;
@@ -56,6 +58,38 @@ namespace Privilege.Tests
                 Assert.Null(API.ChangeTaskState(1));
                 Assert.Equal(new[] { "签到信息读取，请稍后重试。", "任务已完成，奖励稍后奉上哦。" }, dialogs.Said);
             }
+            using (Dialogs dialogs = new Dialogs())
+            using (new SignInPage())
+            {
+                Assert.Null(API.GetUserInfo());
+                Assert.Null(API.GetSign());
+                Assert.False(API.Sign());
+                Assert.Null(API.ChangeTaskState(1));
+                Assert.Equal(new[] { "签到信息读取，请稍后重试。", "签到失败,请稍后重试。", "任务已完成，奖励稍后奉上哦。" }, dialogs.Said);
+            }
+        }
+
+        [Fact]
+        public void Api_AddressesWithoutTheirSettingsAreTheDefaults()
+        {
+            string config = Path.Combine(Dir, "nosettings.config");
+            File.WriteAllText(config, "<configuration />");
+            AppDomain domain = AppDomain.CreateDomain("nosettings", null, new AppDomainSetup() { ApplicationBase = Dir, ConfigurationFile = config });
+            try
+            {
+                domain.DoCallBack(ReadAddresses);
+                Assert.Equal(new[] { "http://portal.example/api/v1", "http://portal.example/site/v1", "http://passport.example/interserver/authen/1.2/getaccountid" },
+                    (string[])domain.GetData("addresses"));
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
+        }
+
+        private static void ReadAddresses()
+        {
+            AppDomain.CurrentDomain.SetData("addresses", new[] { API.SERVER, API.SITE, API.EVRITRA_ID_SERVER });
         }
 
         [Fact]
