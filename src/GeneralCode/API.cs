@@ -297,7 +297,15 @@ namespace Privilege.GeneralCode
             if (_result.Statu == HttpStatusCode.OK)
             {
                 XmlDocument _xml = new XmlDocument();
-                _xml.LoadXml(_result.ResponseContent);
+                try
+                {
+                    _xml.LoadXml(_result.ResponseContent);
+                }
+                catch (XmlException ex)
+                {
+                    LogHelper.Log(ex);
+                    return string.Empty;
+                }
                 XmlElement xe = _xml.DocumentElement;
                 if (xe.Name == "Error")
                 {

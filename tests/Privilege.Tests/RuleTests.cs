@@ -61,6 +61,7 @@ namespace Privilege.Tests
             using (Dialogs dialogs = new Dialogs())
             using (new SignInPage())
             {
+                Assert.Equal("", API.GetLenovoid());
                 Assert.Null(API.GetUserInfo());
                 Assert.Null(API.GetSign());
                 Assert.False(API.Sign());
