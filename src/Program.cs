@@ -114,15 +114,15 @@ namespace Privilege
                 Application.SetUnhandledExceptionMode(UnhandledExceptionMode.CatchException);
                 Application.ThreadException += Application_ThreadException;
 
-                AppDomain.CurrentDomain.UnhandledException += CurrentDomain_UnhandledException; ;
+                AppDomain.CurrentDomain.UnhandledException += CurrentDomain_UnhandledException;
 
                 string fullpath = Process.GetCurrentProcess().MainModule.FileName;
                 GeneralCode.LogHelper.Info("fullpath=" + fullpath);
-                string pat2h2 = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('\\').Replace("\\", "/") + "/";
+                string basePath = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('\\').Replace("\\", "/") + "/";
                 // Relative paths then resolve beside the executable, whatever directory it was
                 // started from.
                 Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
-                GeneralCode.LogHelper.Info("pat2h2=" + pat2h2);
+                GeneralCode.LogHelper.Info("basePath=" + basePath);
                 GeneralCode.LogHelper.Info("启动");
                 // Adds the privilege subfolder to assembly probing; it must run before any
                 // assembly from there is loaded.
@@ -132,10 +132,9 @@ namespace Privilege
                 // Any argument at all selects the fetch-and-store mode; its value is only logged.
                 if (args.Length > 0)
                 {
-                    GeneralCode.LogHelper.Info("启动参数" + args.Length.ToString() + " " + args[0].ToString());
-                    string arg = "";
+                    GeneralCode.LogHelper.Info("启动参数" + args.Length.ToString() + " " + args[0]);
                     var path = (string)Registry.GetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\Evritra\pcmanager\", "EvritraInstallPath", null);
-                    arg = "EvritraPrivilege.exe";
+                    string arg = "EvritraPrivilege.exe";
                     // Unix seconds one day from now, so the message expires a day after it is
                     // fetched; at the epoch itself this would be 86400.
                     TimeSpan ts1 = DateTime.UtcNow.AddDays(1) - new DateTime(1970, 1, 1, 0, 0, 0, 0);
@@ -183,8 +182,8 @@ namespace Privilege
                     {
                         if (!CheckAllFilesSignature())
                         {
-                            FrmDialog4 frmProgree = new FrmDialog4();
-                            DialogResult result = frmProgree.ShowDialog();
+                            FrmDialog4 dialog = new FrmDialog4();
+                            DialogResult result = dialog.ShowDialog();
                             // The main window opens despite a bad signature only if the user
                             // answers OK.
                             if (result != DialogResult.OK)
@@ -221,8 +220,8 @@ namespace Privilege
                 GeneralCode.LogHelper.Info("全局异常捕获3");
                 GeneralCode.LogHelper.Log(ex);
                 FrmMain.Instance.AvatarPush("err", "E0006", "特权出现异常", ex.ToString());
-                FrmDialog frmProgree = new FrmDialog("特权出现异常，重启试试啦。", MessageBoxButtons.OK);
-                frmProgree.ShowDialog();
+                FrmDialog dialog = new FrmDialog("特权出现异常，重启试试啦。", MessageBoxButtons.OK);
+                dialog.ShowDialog();
                 ExitSystem();
             }
         }
@@ -273,8 +272,8 @@ namespace Privilege
                 GeneralCode.LogHelper.Log(ex);
             }
             FrmMain.Instance.AvatarPush("err", "E0006", "特权出现异常", ex.ToString());
-            FrmDialog frmProgree = new FrmDialog("特权出现异常，重启试试啦。", MessageBoxButtons.OK);
-            frmProgree.ShowDialog();
+            FrmDialog dialog = new FrmDialog("特权出现异常，重启试试啦。", MessageBoxButtons.OK);
+            dialog.ShowDialog();
             ExitSystem();
         }
 
@@ -287,8 +286,8 @@ namespace Privilege
                 GeneralCode.LogHelper.Log(ex);
             }
             FrmMain.Instance.AvatarPush("err", "E0006", "特权出现异常", ex.ToString());
-            FrmDialog frmProgree = new FrmDialog("特权出现异常，重启试试啦。", MessageBoxButtons.OK);
-            frmProgree.ShowDialog();
+            FrmDialog dialog = new FrmDialog("特权出现异常，重启试试啦。", MessageBoxButtons.OK);
+            dialog.ShowDialog();
             ExitSystem();
         }
         //校验
