@@ -73,7 +73,7 @@ namespace Privilege.Controls
         private void btnStatu_Click(object sender, EventArgs e)
         {
             if (OnBtnStateClick != null)
-                OnBtnStateClick(this, (e));
+                OnBtnStateClick(this, e);
         }
 
         public UCTask()

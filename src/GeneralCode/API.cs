@@ -31,7 +31,7 @@ namespace Privilege.GeneralCode
                 {
                     _s = "http://portal.example/api/v1/";
                 }
-                return _s.TrimEnd(new char[] { '/' });
+                return _s.TrimEnd('/');
             }
         }
 
@@ -50,7 +50,7 @@ namespace Privilege.GeneralCode
                 {
                     _s = "http://portal.example/site/v1/";
                 }
-                return _s.TrimEnd(new char[] { '/' });
+                return _s.TrimEnd('/');
             }
         }
 
@@ -69,7 +69,7 @@ namespace Privilege.GeneralCode
                 {
                     _s = "http://passport.example/interserver/authen/1.2/getaccountid";
                 }
-                return _s.TrimEnd(new char[] { '/' });
+                return _s.TrimEnd('/');
             }
         }
 
@@ -139,7 +139,7 @@ namespace Privilege.GeneralCode
                 string _json = _result.ResponseContent;
                 LogHelper.Info("签到接口，服务器返回JSON：" + _result.ResponseContent);
                 Dictionary<string, object> _feedback = JSON.ConvertFromJson<Dictionary<string, object>>(_json);
-                if (_feedback != null && !_feedback.Keys.Contains<string>("error") && Convert.ToInt32(_feedback["errorNum"]) == 0)
+                if (_feedback != null && !_feedback.Keys.Contains("error") && Convert.ToInt32(_feedback["errorNum"]) == 0)
                 {
                     return true;
                 }
@@ -203,7 +203,7 @@ namespace Privilege.GeneralCode
             return null;
         }
 
-        public static int testCount = 0;
+        public static int loginFailCount = 0;
         //获取用户信息
         public static UserInfoPlus GetUserLoginInfo()
         {
@@ -228,7 +228,7 @@ namespace Privilege.GeneralCode
                     Dictionary<string, object> _feedback = JSON.ConvertFromJson<Dictionary<string, object>>(_json);
                     if (Convert.ToInt32(_feedback["errorNum"]) == 0)
                     {
-                        testCount = 0;
+                        loginFailCount = 0;
                         GetUserInfoPlusResultState _getUserInfoResult = JSON.ConvertFromJson<GetUserInfoPlusResultState>(_json);
                         UserInfoPlus data = _getUserInfoResult.data;
                         if (data.headimgurl.IndexOf("http:") == -1) data.headimgurl= "http:" + data.headimgurl;
@@ -241,7 +241,7 @@ namespace Privilege.GeneralCode
             catch(Exception ex){
                 LogHelper.Log(ex);
             }
-            testCount++;
+            loginFailCount++;
             return null;
         }
 
@@ -454,7 +454,7 @@ namespace Privilege.GeneralCode
                 string _json = _result.ResponseContent;
                 LogHelper.Info("更改任务状态接口，服务器返回JSON：" + _result.ResponseContent);
                 Dictionary<string, object> _feedback = JSON.ConvertFromJson<Dictionary<string, object>>(_json);
-                if (_feedback != null && !_feedback.Keys.Contains<string>("error") && Convert.ToInt32(_feedback["errorNum"]) == 0)
+                if (_feedback != null && !_feedback.Keys.Contains("error") && Convert.ToInt32(_feedback["errorNum"]) == 0)
                 {
                     ChangeTaskStatuResult _ChangeTaskStatuResult = JSON.ConvertFromJson<ChangeTaskStatuResult>(_json);
                     ChangeTaskStatu data = _ChangeTaskStatuResult.data;
